@@ -554,14 +554,14 @@ namespace Syncfusion.Maui.Backdrop
 
         private ImageSource? GetToolbarImageSource()
         {
-            var isDevMode = false;
+            var hasFlyout = false;
             if (this.parent != null && this.parent.Parent is FlyoutPage || this.parent is Shell)
             {
-                isDevMode = true;
+                hasFlyout = true;
             }
 
-            var openImage = isDevMode ? "backdropDown.png" : "backdropHamburgerIcon.png";
-            var closeImage = isDevMode ? "backdropUp.png" : "backdropCloseIcon.png";
+            var openImage = hasFlyout ? "backdropDown.png" : "backdropHamburgerIcon.png";
+            var closeImage = hasFlyout ? "backdropUp.png" : "backdropCloseIcon.png";
 
             ImageSource? open = this.OpenIconImageSource ?? ImageSource.FromResource("Syncfusion.Maui.Backdrop.Images." + openImage, null);
             ImageSource? close = this.CloseIconImageSource ?? ImageSource.FromResource("Syncfusion.Maui.Backdrop.Images." + closeImage, null);
